@@ -169,7 +169,7 @@ namespace DS28E05_Evaluation_Program
 
                     log.statusWrite("<STD> R", log.TX_COLOR);
 
-                    adapter.Speed = OWSpeed.SPEED_REGULAR;
+                    adapter.Speed = OWSpeed.Speed_REGULAR;
                     resok = adapter.Reset();
 
                     if (resok == OWResetResult.RESET_PRESENCE || resok == OWResetResult.RESET_ALARM)
@@ -179,7 +179,7 @@ namespace DS28E05_Evaluation_Program
 
 				    adapter.PutByte(ROM_CMD_SKIP);
                     log.statusWrite("3C <OVR> ", log.TX_COLOR);
-					adapter.Speed = OWSpeed.SPEED_OVERDRIVE;
+					adapter.Speed = OWSpeed.Speed_OVERDRIVE;
 
 					log.statusWrite("", log.RX_COLOR);
 
@@ -208,7 +208,7 @@ namespace DS28E05_Evaluation_Program
                 else
                 {
                     log.statusWrite("<STD> ", log.TX_COLOR);
-                    adapter.Speed = OWSpeed.SPEED_REGULAR;
+                    adapter.Speed = OWSpeed.Speed_REGULAR;
                 }
                 log.statusWrite("R", log.TX_COLOR);
                 resok = adapter.Reset();
@@ -337,7 +337,7 @@ namespace DS28E05_Evaluation_Program
         {
             // Power delivery is armed before the byte so the pull-up switches on as soon as the
             // byte finishes.
-            adapter.StartPowerDelivery(OWPowerStart.BYTE);
+            adapter.StartPowerDelivery(OWPowerStart.STARTS_BYTE_XFER);
 
             try
             {
@@ -369,7 +369,7 @@ namespace DS28E05_Evaluation_Program
 
             try
             {
-                adapter.StartPowerDelivery(OWPowerStart.BYTE);
+                adapter.StartPowerDelivery(OWPowerStart.STARTS_BYTE_XFER);
                 data = (byte)adapter.GetByte();
             }
             catch (Exception e)
