@@ -2585,16 +2585,16 @@ namespace DS28E05_Evaluation_Program
 
                   log.statusWriteLN("// Ready to write memory segment: " + comboWriteAddress.SelectedIndex.ToString() + ", with data: " + toHexString(newBytes, 0, newBytes.Length, 32, true), COMMENT_COLOR);
 
-                  // The selector index is passed as the block number; for pages 0-6 this equals
-                  // the page number.
-                  if (dev.write(comboMemorySelector.SelectedIndex, comboWriteAddress.SelectedIndex, newBytes, false))
+                  // Page and segment come from the block's start address, so the 74h block
+                  // writes page 7 from segment 2 on.
+                  if (dev.write(address >> 4, ((address & 0x0F) >> 1) + comboWriteAddress.SelectedIndex, newBytes, false))
                   {
-                     // The shadow address is block*16 + segment*2, e.g. page 3 segment 5 gives 48
-                     // + 10 = 58 (3Ah).
+                     // The shadow address is the block start + segment*2, e.g. page 3 segment 5
+                     // gives 48 + 10 = 58 (3Ah).
                      log.statusWriteLN("// Memory written", COMMENT_COLOR);
                      // write updated data to memory image
                      for (i = 0; i < 2; i++)
-                        memimage[(int) (comboMemorySelector.SelectedIndex * 16 + i + comboWriteAddress.SelectedIndex * 2)] = newBytes[i];
+                        memimage[(int) (address + i + comboWriteAddress.SelectedIndex * 2)] = newBytes[i];
                   }
                   else
                      dev.Set_Error("<< ERROR: Write memory segment did not complete >>");
@@ -2740,6 +2740,16 @@ namespace DS28E05_Evaluation_Program
                }
             }
 
+            // set DS28E05 slave select method
+            mode = 0;
+            // Match-ROM maps to select mode 2 and Skip-ROM to mode 0 for Set_Select.
+            if (comboSelectMethod.SelectedIndex == 0)
+               mode = 2;
+            else if (comboSelectMethod.SelectedIndex == 1)
+               mode = 0;
+
+            dev.Set_Select(mode, checkResume.Checked);
+
             //Read protection bytes
             log.statusWriteLN("// Protection bytes:", COMMENT_COLOR);
 
@@ -2780,16 +2790,6 @@ namespace DS28E05_Evaluation_Program
                   log.statusWriteLN("", COMMENT_COLOR);
                }
             }
-
-            // set DS28E05 slave select method
-            mode = 0;
-            // Match-ROM maps to select mode 2 and Skip-ROM to mode 0 for Set_Select.
-            if (comboSelectMethod.SelectedIndex == 0)
-               mode = 2;
-            else if (comboSelectMethod.SelectedIndex == 1)
-               mode = 0;
-
-            dev.Set_Select(mode, checkResume.Checked);
          }
          
          //store value of tab we are leaving
@@ -3034,8 +3034,9 @@ namespace DS28E05_Evaluation_Program
       private void comboWriteAddress_SelectedIndexChanged(object sender, System.EventArgs e)
       {
          // Prefills the two current shadow bytes of the segment, e.g. page 2 segment 3 reads
-         // memimage[32 + 6].
-         textNewData.Text = ToHex(memimage, (int) (address + (comboWriteAddress.SelectedIndex * 2)), 2);
+         // memimage[32 + 6]. No segment (index -1) leaves the box as it is.
+         if (comboWriteAddress.SelectedIndex >= 0)
+            textNewData.Text = ToHex(memimage, (int) (address + (comboWriteAddress.SelectedIndex * 2)), 2);
       }
 
       /// <summary>
@@ -3717,8 +3718,8 @@ namespace DS28E05_Evaluation_Program
       }
 
       /// <summary>
-      /// The order must match the comboMemorySelector items. The index doubles as the block number
-      /// for dev.write, and PageProtect (7) appears as a literal 07h in executeButton_Click.
+      /// The order must match the comboMemorySelector items. PageProtect (7) appears as a literal
+      /// 07h page for dev.write in executeButton_Click.
       /// </summary>
       private enum Block_DS28E05: int {Page0, Page1, Page2, Page3, Page4, Page5, Page6, PageProtect, ManufacturerID, Factory, ROMID};
 
