@@ -83,6 +83,15 @@ namespace Tests
             Click("buttonOpenAdapter");
         }
 
+        /// <summary>A new window with the adapter open, on the given tab.</summary>
+        public static App OpenOnTab(string bus, int tab)
+        {
+            App app = new App(bus);
+            app.Open();
+            app.Tab(tab);
+            return app;
+        }
+
         /// <summary>Memory: a block, Read Memory, the whole block, Execute Command.</summary>
         public void Read(int block)
         {

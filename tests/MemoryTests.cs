@@ -8,14 +8,6 @@ namespace Tests
     {
         const string FF8 = "//    FF FF FF FF FF FF FF FF";
 
-        static App OpenOnMemoryTab(string bus)
-        {
-            App app = new App(bus);
-            app.Open();
-            app.Tab(1);
-            return app;
-        }
-
         [Fact]
         public void J6_EnteringTheMemoryTabReadsEachPagesProtection()
         {
@@ -50,26 +42,28 @@ namespace Tests
             }
         }
 
+        static App SkipRomWithoutSearch(string bus)
+        {
+            App app = new App(bus);
+            app.Open();
+            app.Select("comboSelectMethod", 1);
+            app.Get<CheckBox>("checkSearchROM").Checked = false;
+            app.Tab(1);
+            return app;
+        }
+
         [Fact]
         public void J6_WithoutSearchRomTheTabReadsTheRomAndChecksItsCrc()
         {
-            using (App app = new App(App.One))
+            using (App app = SkipRomWithoutSearch(App.One))
             {
-                app.Open();
-                app.Select("comboSelectMethod", 1);
-                app.Get<CheckBox>("checkSearchROM").Checked = false;
-                app.Tab(1);
                 Assert.StartsWith("WARNING, Selected Skip-ROM or Overdrive Skip-ROM and no Search-ROM", app.Messages.Single());
                 Assert.Contains("33 [0D] [73] [03] [00] [00] [00] [00] [B7]", app.Log);
                 Assert.Contains("// CRC8 in ROM verified", app.Log);
                 Assert.Contains("RP CC \nF0 70 00 [00] [00] [00] [00]", app.Log);
             }
-            using (App app = new App(App.Bus))
+            using (App app = SkipRomWithoutSearch(App.Bus))
             {
-                app.Open();
-                app.Select("comboSelectMethod", 1);
-                app.Get<CheckBox>("checkSearchROM").Checked = false;
-                app.Tab(1);
                 Assert.StartsWith("ERROR, CRC8 in ROM is invalid", app.Messages.Last());
                 Assert.Equal(0, app.Get<TabControl>("tabControl").SelectedIndex);
             }
@@ -91,7 +85,7 @@ namespace Tests
         [Fact]
         public void J7_ReadMemoryLogsEightBytesALine()
         {
-            using (App app = OpenOnMemoryTab(App.Bus))
+            using (App app = App.OpenOnTab(App.Bus, 1))
             {
                 app.Read(1);
                 Assert.Contains("// Start Address 16,  length 16, data read: \n" + FF8 + "\n" + FF8 + "\n", app.Log);
@@ -101,7 +95,7 @@ namespace Tests
         [Fact]
         public void J8_WriteMemoryWritesTwoBytesAtTheBlocksOwnAddress()
         {
-            using (App app = OpenOnMemoryTab(App.Bus))
+            using (App app = App.OpenOnTab(App.Bus, 1))
             {
                 app.Write(2, 3, "A5 5A");
                 Assert.Contains("// Memory written", app.Log);
@@ -127,7 +121,7 @@ namespace Tests
         [Fact]
         public void J9_ProtectionModesRuleLaterWrites()
         {
-            using (App app = OpenOnMemoryTab(App.Bus))
+            using (App app = App.OpenOnTab(App.Bus, 1))
             {
                 app.Select("comboMemorySelector", 7);
                 app.Click("writeButton");

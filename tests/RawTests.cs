@@ -8,18 +8,10 @@ namespace Tests
 {
     public class RawTests
     {
-        static App OpenOnRawTab(string bus)
-        {
-            App app = new App(bus);
-            app.Open();
-            app.Tab(2);
-            return app;
-        }
-
         [Fact]
         public void J10_BytesAndBitsAreLoggedInTheRawLog()
         {
-            using (App app = OpenOnRawTab(App.One))
+            using (App app = App.OpenOnTab(App.One, 2))
             {
                 app.Click("resetButton");
                 app.Get<ComboBox>("bytesTextBox").Text = "33";
@@ -47,7 +39,7 @@ namespace Tests
                 Assert.StartsWith("WARNING, The following operation will put a 12V 512us pulse", app.Messages.Single());
                 Assert.EndsWith("// Operation Aborted\n", app.Raw);
             }
-            using (App app = OpenOnRawTab(""))
+            using (App app = App.OpenOnTab("", 2))
             {
                 app.Click("resetButton");
                 Assert.Contains("<OVR> RN ", app.Raw);
@@ -57,7 +49,7 @@ namespace Tests
         [Fact]
         public void J11_RomCommandsWalkAndAddressTheDevices()
         {
-            using (App app = OpenOnRawTab(App.Bus))
+            using (App app = App.OpenOnTab(App.Bus, 2))
             {
                 TextBox rom = app.Get<TextBox>("textBoxROM");
                 app.Click("onewireSearchButton");
@@ -90,7 +82,7 @@ namespace Tests
                 app.Click("button1");
                 Assert.Contains("<< ERROR, CRC8 in ROM is invalid", app.Raw);
             }
-            using (App app = OpenOnRawTab(App.One))
+            using (App app = App.OpenOnTab(App.One, 2))
             {
                 app.Click("button1");
                 Assert.Equal(App.One, app.Get<TextBox>("textBoxROM").Text);
@@ -101,7 +93,7 @@ namespace Tests
         [Fact]
         public void J12_MenusActOnTheLogsAndTheWindow()
         {
-            using (App app = OpenOnRawTab(App.One))
+            using (App app = App.OpenOnTab(App.One, 2))
             {
                 app.Click("resetButton");
                 app.Get<Label>("label1").GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
