@@ -18,7 +18,7 @@ namespace Tests
     {
         public const string Bus = "0D 73 03 00 00 00 00 B7, 0D 01 02 03 04 05 06 B8, 28 AA BB CC DD EE 01 67";
         public const string One = "0D 73 03 00 00 00 00 B7";
-        const string Key = "SOFTWARE\\QuariLia\\OneWireAPI.NET\\DS28E25_DS28E22_DS28E15";
+        public const string Key = "SOFTWARE\\QuariLia\\OneWireAPI.NET\\DS28E25_DS28E22_DS28E15";
 
         public readonly OneWireIO Form;
         public readonly List<string> Messages = new List<string>();

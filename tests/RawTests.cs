@@ -113,7 +113,7 @@ namespace Tests
                 app.Get<MenuItem>("menuItem2").PerformClick();
                 Assert.True(app.Form.IsDisposed);
                 Assert.Equal(app.Get<ComboBox>("portCombo").Items[0], Microsoft.Win32.Registry.CurrentUser
-                    .OpenSubKey("SOFTWARE\\QuariLia\\OneWireAPI.NET\\DS28E25_DS28E22_DS28E15").GetValue("Port"));
+                    .OpenSubKey(App.Key).GetValue("Port"));
             }
         }
     }
