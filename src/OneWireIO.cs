@@ -2737,6 +2737,8 @@ namespace DS28E05_Evaluation_Program
                {
                   log.statusWrite("<<" + ex.Message + ">>", ERROR_COLOR);
                   log.statusWrite("", ERROR_COLOR);
+                  tabControl.SelectedIndex = 0;
+                  return;
                }
             }
 
