@@ -93,11 +93,13 @@ namespace DS28E05_Evaluation_Program
                 readcomm[1] = (byte)addr;
                 // Address high byte is always zero, so only addresses up to 0xFF can be reached.
                 readcomm[2] = 0x00;
-                OWTransmitBlock(FALSE, readcomm, 0, 3);
+                if (OWTransmitBlock(FALSE, readcomm, 0, 3) != 3)
+                    return false;
             }
 
             // Fills rdbuf from index 0; rdbuf must hold at least len bytes.
-            OWReceiveBlock(rdbuf, 0, len);
+            if (OWReceiveBlock(rdbuf, 0, len) != len)
+                return false;
 
             return true;
         }
@@ -283,8 +285,8 @@ namespace DS28E05_Evaluation_Program
             }
         }
         /// <summary>
-        /// tx_mac is not used. Exceptions are logged, not rethrown, so the caller still sees
-        /// tran_len as sent.
+        /// tx_mac is not used. Exceptions are logged, not rethrown; the caller then sees 0 bytes
+        /// sent.
         /// </summary>
         private int OWTransmitBlock(int tx_mac, byte[] tran_buf, int tran_offset, int tran_len)
         {
@@ -296,6 +298,7 @@ namespace DS28E05_Evaluation_Program
             {
                 log.statusWrite("<<" + e.Message + ">>", log.ERROR_COLOR);
                 log.statusWrite("", log.ERROR_COLOR);
+                return 0;
             }
             log.statusWrite(ToHex(tran_buf, tran_offset, tran_len) + " ", log.TX_COLOR);
 
@@ -303,7 +306,8 @@ namespace DS28E05_Evaluation_Program
         }
         /// <summary>
         /// Each byte is preset to 0xFF so the block transfer sends all ones and the slave's replies
-        /// overwrite them; on an exception the buffer keeps whatever was there.
+        /// overwrite them; on an exception the buffer keeps whatever was there and 0 bytes are
+        /// returned.
         /// </summary>
         private int OWReceiveBlock(byte[] rx_buf, int rx_offset, int rx_len)
         {
@@ -320,6 +324,7 @@ namespace DS28E05_Evaluation_Program
             {
                 log.statusWrite("<<" + e.Message + ">>", log.ERROR_COLOR);
                 log.statusWrite("", log.ERROR_COLOR);
+                return 0;
             }
 
             i = 0;
