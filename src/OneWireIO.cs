@@ -324,7 +324,8 @@ namespace DS28E05_Evaluation_Program
 			try 
 			{
 				key.SetValue("Adapter", this.adapterCombo.SelectedIndex.ToString());
-				key.SetValue("Port", this.portCombo.Items[this.portCombo.SelectedIndex]);
+				if (this.portCombo.SelectedIndex >= 0)
+					key.SetValue("Port", this.portCombo.Items[this.portCombo.SelectedIndex]);
 				if(autoOpenCheck.Checked)
 					key.SetValue("AutoOpen", "1");
 				else
