@@ -2147,7 +2147,7 @@ namespace DS28E05_Evaluation_Program
 		private void label1_Click(object sender, System.EventArgs e)
 		{
          string clipboardString = "";
-         clipboardString = oneWireIOTextBox.Lines[0] + "\r\n" + oneWireIOTextBox.Lines[1];
+         clipboardString = String.Join("\r\n", oneWireIOTextBox.Lines, 0, Math.Min(2, oneWireIOTextBox.Lines.Length));
          Clipboard.SetDataObject(clipboardString, true);
 		}
 
