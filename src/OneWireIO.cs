@@ -259,8 +259,8 @@ namespace DS28E05_Evaluation_Program
 					textOtherDevices.Text = "";
 					textOtherDevices.Visible = checkSearchROM.Checked;
 					
-					adapterPortSav=(string) key.GetValue( "adapterName");
-					adapterNameSav=(string) key.GetValue( "adapterPort");
+					adapterNameSav=(string) key.GetValue( "adapterName");
+					adapterPortSav=(string) key.GetValue( "adapterPort");
 				
 					mru_index = 0;
 					// MRU values are read in order until the first missing index.
@@ -276,7 +276,7 @@ namespace DS28E05_Evaluation_Program
 			try
 			{
 				if (adapterPortSav != null && adapterNameSav != null)
-					setAdapter(adapterPortSav, adapterNameSav);
+					setAdapter(adapterNameSav, adapterPortSav);
 			}
 			catch (Exception e)
 			{
