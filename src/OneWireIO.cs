@@ -773,7 +773,7 @@ namespace DS28E05_Evaluation_Program
          this.button1.Size = new System.Drawing.Size(136, 24);
          this.button1.TabIndex = 24;
          this.button1.Text = "Reset - Read ROM";
-         this.button1.Click += new System.EventHandler(this.button1_Click_2);
+         this.button1.Click += new System.EventHandler(this.button1_Click);
          // 
          // searchROMNextButton
          // 
@@ -782,7 +782,7 @@ namespace DS28E05_Evaluation_Program
          this.searchROMNextButton.Size = new System.Drawing.Size(152, 24);
          this.searchROMNextButton.TabIndex = 23;
          this.searchROMNextButton.Text = "Reset - Search-ROM (next)";
-         this.searchROMNextButton.Click += new System.EventHandler(this.button1_Click_1);
+         this.searchROMNextButton.Click += new System.EventHandler(this.searchROMNextButton_Click);
          // 
          // label19
          // 
@@ -839,7 +839,7 @@ namespace DS28E05_Evaluation_Program
          this.tabControl.SelectedIndex = 0;
          this.tabControl.Size = new System.Drawing.Size(651, 657);
          this.tabControl.TabIndex = 26;
-         this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
+         this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
          // 
          // setupTab
          // 
@@ -919,7 +919,7 @@ namespace DS28E05_Evaluation_Program
          this.checkSearchROM.Size = new System.Drawing.Size(432, 32);
          this.checkSearchROM.TabIndex = 42;
          this.checkSearchROM.Text = "Use Search-ROM to find first available EVKit device (Recommended)";
-         this.checkSearchROM.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+         this.checkSearchROM.CheckedChanged += new System.EventHandler(this.checkSearchROM_CheckedChanged);
          // 
          // textBox6
          // 
@@ -1030,7 +1030,7 @@ namespace DS28E05_Evaluation_Program
          this.buttonOpenAdapter.Size = new System.Drawing.Size(120, 32);
          this.buttonOpenAdapter.TabIndex = 34;
          this.buttonOpenAdapter.Text = "Open Adapter/Port";
-         this.buttonOpenAdapter.Click += new System.EventHandler(this.button1_Click);
+         this.buttonOpenAdapter.Click += new System.EventHandler(this.buttonOpenAdapter_Click);
          // 
          // portCombo
          // 
@@ -1052,7 +1052,7 @@ namespace DS28E05_Evaluation_Program
          this.textAdapterPartNum.TabIndex = 32;
          this.textAdapterPartNum.Text = "DS9481";
          this.textAdapterPartNum.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-         this.textAdapterPartNum.TextChanged += new System.EventHandler(this.textBox4_TextChanged);
+         this.textAdapterPartNum.TextChanged += new System.EventHandler(this.textAdapterPartNum_TextChanged);
          // 
          // textBox3
          // 
@@ -2604,7 +2604,7 @@ namespace DS28E05_Evaluation_Program
             log.statusWrite("", COMMENT_COLOR);
          }
 
-      private void textBox4_TextChanged(object sender, System.EventArgs e)
+      private void textAdapterPartNum_TextChanged(object sender, System.EventArgs e)
       {
       }
 
@@ -2612,7 +2612,7 @@ namespace DS28E05_Evaluation_Program
       {
 
       }
-      private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
+      private void tabControl_SelectedIndexChanged(object sender, System.EventArgs e)
       {
          byte[] buffer = new byte[50];
 
@@ -2808,7 +2808,7 @@ namespace DS28E05_Evaluation_Program
          selectedAdapterName="{" + "DS9097U" + "}";
       }
 
-      private void button1_Click(object sender, System.EventArgs e)
+      private void buttonOpenAdapter_Click(object sender, System.EventArgs e)
       {
          OpenAdapterPort();
       }
@@ -2945,7 +2945,7 @@ namespace DS28E05_Evaluation_Program
 
       }
 
-      private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
+      private void checkSearchROM_CheckedChanged(object sender, System.EventArgs e)
       {
          comboDeviceList.Visible = checkSearchROM.Checked;
          textDevice.Visible = checkSearchROM.Checked;
@@ -3343,7 +3343,7 @@ namespace DS28E05_Evaluation_Program
 			}
       }
 
-      private void button1_Click_1(object sender, System.EventArgs e)
+      private void searchROMNextButton_Click(object sender, System.EventArgs e)
       {
          byte[] search_char = FromHex(searchCommandText.Text);
          if (search_char.Length < 1)
@@ -3372,7 +3372,7 @@ namespace DS28E05_Evaluation_Program
          logTextBox.Clear();
       }
 
-      private void button1_Click_2(object sender, System.EventArgs e)
+      private void button1_Click(object sender, System.EventArgs e)
       {
          byte[] rom = new Byte[8];
          try
