@@ -229,7 +229,7 @@ namespace DS28E05_Evaluation_Program
                         }
                         else
                         {
-                            adapter.PutByte((int)0x55);
+                            adapter.PutByte(0x55);
                             log.statusWrite("55 ", log.TX_COLOR);
 
                             adapter.DataBlock(ROM_NO, 0, 8);
@@ -244,7 +244,7 @@ namespace DS28E05_Evaluation_Program
                     }
                     else if (select_method == SELECT_SKIP)
                     {
-                        adapter.PutByte((int)0xCC);
+                        adapter.PutByte(0xCC);
                         log.statusWrite("CC ", log.TX_COLOR);
                         log.statusWrite("", log.RX_COLOR);
 

@@ -2146,8 +2146,7 @@ namespace DS28E05_Evaluation_Program
       
 		private void label1_Click(object sender, System.EventArgs e)
 		{
-         string clipboardString = "";
-         clipboardString = String.Join("\r\n", oneWireIOTextBox.Lines, 0, Math.Min(2, oneWireIOTextBox.Lines.Length));
+         string clipboardString = String.Join("\r\n", oneWireIOTextBox.Lines, 0, Math.Min(2, oneWireIOTextBox.Lines.Length));
          Clipboard.SetDataObject(clipboardString, true);
 		}
 
@@ -2554,7 +2553,7 @@ namespace DS28E05_Evaluation_Program
                      log.statusWriteLN("// Memory protection written", COMMENT_COLOR);
                      // write updated protection to memory image
                      for (i = 0; i < 2; i++)
-                        memimage[(int) (0x70 + i + xaddress * 2)] = buffer[i];
+                        memimage[0x70 + i + xaddress * 2] = buffer[i];
                   }
                   else
                      dev.Set_Error("<< ERROR: Write protection did not complete >>");
@@ -2595,7 +2594,7 @@ namespace DS28E05_Evaluation_Program
                      log.statusWriteLN("// Memory written", COMMENT_COLOR);
                      // write updated data to memory image
                      for (i = 0; i < 2; i++)
-                        memimage[(int) (address + i + comboWriteAddress.SelectedIndex * 2)] = newBytes[i];
+                        memimage[address + i + comboWriteAddress.SelectedIndex * 2] = newBytes[i];
                   }
                   else
                      dev.Set_Error("<< ERROR: Write memory segment did not complete >>");
@@ -2832,7 +2831,7 @@ namespace DS28E05_Evaluation_Program
                adapter.Dispose();
                adapter = null;
             }
-            adapter = DalSemi.OneWire.AccessProvider.GetAdapter((string) selectedAdapterName, selectedPort.ToString());
+            adapter = DalSemi.OneWire.AccessProvider.GetAdapter(selectedAdapterName, selectedPort.ToString());
 
             textAdapterOpen.ForeColor = Color.Green;
             textAdapterOpen.Text = "Success";
@@ -3039,7 +3038,7 @@ namespace DS28E05_Evaluation_Program
          // Prefills the two current shadow bytes of the segment, e.g. page 2 segment 3 reads
          // memimage[32 + 6]. No segment (index -1) leaves the box as it is.
          if (comboWriteAddress.SelectedIndex >= 0)
-            textNewData.Text = ToHex(memimage, (int) (address + (comboWriteAddress.SelectedIndex * 2)), 2);
+            textNewData.Text = ToHex(memimage, address + (comboWriteAddress.SelectedIndex * 2), 2);
       }
 
       /// <summary>
@@ -3667,7 +3666,7 @@ namespace DS28E05_Evaluation_Program
          {
             try
             {
-               Status.Text = "Trying: " + (string) portCombo.Items[i];
+               Status.Text = "Trying: " + portCombo.Items[i];
                textAdapterOpen.ForeColor = Color.Red;
                textAdapterOpen.Text = "Searching....";
                textAdapterOpen.Refresh();
@@ -3682,7 +3681,7 @@ namespace DS28E05_Evaluation_Program
                   adapter.Dispose();
                   adapter = null;
                }
-               adapter = DalSemi.OneWire.AccessProvider.GetAdapter((string)selectedAdapterName, (string) portCombo.Items[i]);
+               adapter = DalSemi.OneWire.AccessProvider.GetAdapter(selectedAdapterName, (string) portCombo.Items[i]);
 
                textAdapterOpen.ForeColor = Color.Green;
                textAdapterOpen.Text = "Success";
@@ -3697,7 +3696,7 @@ namespace DS28E05_Evaluation_Program
                   refreshDeviceList(family_DS28E05, 0, 0);
                }
                this.Cursor = Cursors.Default;
-               MessageBox.Show("DS9481R-3C7 found on " + (string) portCombo.Items[i],
+               MessageBox.Show("DS9481R-3C7 found on " + portCombo.Items[i],
                   "DS28E05 Eval Kit", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                return;
