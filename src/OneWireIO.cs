@@ -2391,7 +2391,7 @@ namespace DS28E05_Evaluation_Program
                         // and the high nibble the odd one. Nibble Ah means EPROM mode, 0 means
                         // open, and any other value means write protected. Example: byte 72h = F0h
                         // gives page 4 open and page 5 write protected.
-                        if ((protbyte & 0x0F) == 0x0A)
+                        if ((protbyte & 0x0F) == DS28E05_Device.BLOCK_EPROM_PROTECT)
                            log.statusWrite("(EPROM mode)", COMMENT_COLOR);
                         else
                         {
@@ -2413,16 +2413,17 @@ namespace DS28E05_Evaluation_Program
                // handle page protect memory block
                if (comboMemorySelector.SelectedIndex == (int) Block_DS28E05.PageProtect)
                {
-                  // Nibble values written are 10 (Ah) for EPROM mode, 15 (Fh) for write protect
-                  // and 0 for open. These match the decoding used when reading.
+                  // Nibble values written are BLOCK_EPROM_PROTECT (Ah) for EPROM mode,
+                  // BLOCK_WRITE_PROTECT (Fh) for write protect and 0 for open. These match the
+                  // decoding used when reading.
                   byte protection;
                   bool warning = false;
 
                   // get mode and write to protection
                   if (radioButtonEPROMMode.Checked)
-                     protection = 10;
+                     protection = DS28E05_Device.BLOCK_EPROM_PROTECT;
                   else if (radioButtonWriteProtect.Checked)
-                     protection = 15;
+                     protection = DS28E05_Device.BLOCK_WRITE_PROTECT;
                   else
                      protection = 0;
 
@@ -2544,9 +2545,9 @@ namespace DS28E05_Evaluation_Program
                   }
                   log.statusWrite("Write to Protection", COMMENT_COLOR);
                   log.statusWrite("", COMMENT_COLOR);
-                  // 07h is the PageProtect position in Block_DS28E05. xaddress is the 2-byte
+                  // PageProtect is also the page number of 70h-7Fh. xaddress is the 2-byte
                   // segment inside that block.
-                  if (dev.write(0x07, xaddress, buffer, false))
+                  if (dev.write((int) Block_DS28E05.PageProtect, xaddress, buffer, false))
                   {
                      // The shadow copy is updated only after a successful write, at 70h +
                      // segment*2 (segment 1 gives 72h and 73h).
@@ -2776,7 +2777,7 @@ namespace DS28E05_Evaluation_Program
                      else
                         log.statusWrite(" Page " + page.ToString(), COMMENT_COLOR);
 
-                     if ((prot & 0x0F) == 0x0A)
+                     if ((prot & 0x0F) == DS28E05_Device.BLOCK_EPROM_PROTECT)
                         log.statusWrite("(EPROM mode)", COMMENT_COLOR);
                      else
                      {
@@ -3573,7 +3574,7 @@ namespace DS28E05_Evaluation_Program
                prot >>= 4;
             if ((prot & 0x0F) == 0)
                radioButtonOpen.Checked = true;
-            else if ((prot & 0x0F) == 0x0A)
+            else if ((prot & 0x0F) == DS28E05_Device.BLOCK_EPROM_PROTECT)
                radioButtonEPROMMode.Checked = true;
             else
                radioButtonWriteProtect.Checked = true;
@@ -3720,8 +3721,8 @@ namespace DS28E05_Evaluation_Program
       }
 
       /// <summary>
-      /// The order must match the comboMemorySelector items. PageProtect (7) appears as a literal
-      /// 07h page for dev.write in executeButton_Click.
+      /// The order must match the comboMemorySelector items. Page0-Page6 and PageProtect (7) are
+      /// also the page numbers that dev.write takes.
       /// </summary>
       private enum Block_DS28E05: int {Page0, Page1, Page2, Page3, Page4, Page5, Page6, PageProtect, ManufacturerID, Factory, ROMID};
 
